@@ -44,9 +44,8 @@ namespace AutoMate.Plugins.ActiveDirectory.UI.Controls
             dsBrowseInfo.pszRoot = folderRoot.Path;
 
             // Preallocates the buffer the dialog writes the chosen path into.
-            dsBrowseInfo.pszPath = new string(new char[255]);
-            // cchPath must describe the buffer size; it is larger than the 255 characters
-            // allocated above.
+            dsBrowseInfo.pszPath = new string(new char[260]);
+            // cchPath must describe the buffer size: the 260 characters allocated above.
             dsBrowseInfo.cchPath = 260;
             dsBrowseInfo.dwFlags = BrowseInfoFlags.DSBI_ENTIREDIRECTORY;
             dsBrowseInfo.pfnCallback = null;

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 
-using AutoMate.Commands.ActiveDirectory;
 using AutoMate.Plugins.ActiveDirectory.Activities.ActiveDirectory;
 using AutoMate.Plugins.ActiveDirectory.Binders.ActiveDirectory;
 

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using AutoMate.Plugins.UI.WPF.Controls;
 
-using AutoMate.Commands.ActiveDirectory;
 using AutoMate.Plugins.ActiveDirectory.Activities.ActiveDirectory;
 using AutoMate.Plugins.ActiveDirectory.Binders.ActiveDirectory;
 

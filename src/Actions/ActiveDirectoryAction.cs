@@ -1,0 +1,9 @@
+namespace AutoMate.Plugins.ActiveDirectory.Actions
+{
+    /// <summary>
+    /// The action whose icons ActiveDirectoryPresentation supplies.
+    /// </summary>
+    public class ActiveDirectoryAction
+    {
+    }
+}
