@@ -39,6 +39,9 @@ namespace AutoMate.Plugins.ActiveDirectory.UI.Controls
         public void Save(AmlParam p, ActionPresentation actionPresentation)
         {
             Binder.UserPassword = this.txtPassword.Password;
+            // The editors save their binder before calling this, so the password goes into the
+            // parameters here as well.
+            p[nameof(CredentialBinder.UserPassword)] = Binder.UserPassword;
 
         }
 
