@@ -109,8 +109,7 @@ namespace ExampleHost
 
         private static ActionPresentation CreateActionPresentation()
         {
-            Type type = LoadableTypes().First(t => t.GetCustomAttribute<ActionPresentationAttribute>() != null &&
-                t.GetCustomAttribute<ActionPresentationAttribute>().Presents == typeof(ActiveDirectoryAction));
+            Type type = LoadableTypes().First(t => t.GetCustomAttribute<ActionPresentationAttribute>()?.Presents == typeof(ActiveDirectoryAction));
             return (ActionPresentation)Activator.CreateInstance(type);
         }
 
