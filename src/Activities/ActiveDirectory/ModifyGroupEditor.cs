@@ -72,11 +72,11 @@ namespace AutoMate.Plugins.ActiveDirectory.UI.Activities.ActiveDirectory
             Binder = args.Binder as ModifyGroupBinder;
             credentialsControl.Load(parameters, Action);
 
-            // The grid is reset and refilled only when the loaded binder has members. With an
-            // empty list the grid keeps its current rows.
+            // The grid is reset on every load, so it holds only the loaded binder's members and
+            // no rows are left from an activity edited before.
+            userLdapDataGrid.Reset();
             if (Binder.UserAttribute.Count > 0)
             {
-                userLdapDataGrid.Reset();
                 // Items are added in the binder's order.
                 foreach (var item in Binder.UserAttribute)
                     userLdapDataGrid.UserLdapCollection.Add(item);

@@ -79,10 +79,14 @@ namespace AutoMate.Plugins.ActiveDirectory.UI.Activities.ActiveDirectory
             Binder = args.Binder as ModifyUserBinder;
 
             // The reverse copy on load also happens only for ResetPassword. For other actions the
-            // password box keeps whatever it held.
+            // password box is emptied, so no password is left from an activity edited before.
             if (Binder.UserAction == UserAction.ResetPassword)
             {
                 txtNewPassword.Password = Binder.ResetPassword;
+            }
+            else
+            {
+                txtNewPassword.Password = string.Empty;
             }
 
             credentialsControl.Load(parameters, Action);
