@@ -35,13 +35,15 @@ namespace AutoMate.Plugins.ActiveDirectory.UI.Controls
             //Get the RootDSE so that we can use it as the root for our Pathname
             System.DirectoryServices.DirectoryEntry rootDSE = new System.DirectoryServices.DirectoryEntry("LDAP://rootDSE");
 
-            //Get the default naming context and escape any special characters so it will work in the pathname that we are going to use
+            //Get the default naming context; it comes back as a DN whose values are already escaped, so it goes into the pathname as it is
             string escapedDefaultNamingContext = (string)rootDSE.Properties["defaultNamingContext"].Value;
+            rootDSE.Dispose();
 
             //Setup our root folder for the browser, search the entire directory
-            System.DirectoryServices.DirectoryEntry folderRoot = new System.DirectoryServices.DirectoryEntry("LDAP://" + Microsoft.Security.Application.Encoder.LdapDistinguishedNameEncode(escapedDefaultNamingContext));
+            System.DirectoryServices.DirectoryEntry folderRoot = new System.DirectoryServices.DirectoryEntry("LDAP://" + escapedDefaultNamingContext);
             // Rooting at the default naming context limits browsing to the current domain tree.
             dsBrowseInfo.pszRoot = folderRoot.Path;
+            folderRoot.Dispose();
 
             // Preallocates the buffer the dialog writes the chosen path into.
             dsBrowseInfo.pszPath = new string(new char[260]);
