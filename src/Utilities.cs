@@ -169,8 +169,10 @@ namespace AutoMate.Plugins.ActiveDirectory.UI
                     }
                 }
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
 
             return groupLdapPath;
         }

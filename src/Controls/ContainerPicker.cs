@@ -56,6 +56,8 @@ namespace AutoMate.Plugins.ActiveDirectory.UI.Controls
             DSBrowseInfo info = new DSBrowseInfo();
             info.structSize = Marshal.SizeOf(info);
             info.dlgOwner = handle;
+            info.dlgCaption = this.Caption;
+            info.treeViewTitle = this.Title;
             if (this.RootPath != null)
                 info.rootPath = Marshal.StringToHGlobalAuto(this.RootPath);
             // The dialog writes the chosen path into this buffer, so pathSize must equal its
@@ -75,6 +77,8 @@ namespace AutoMate.Plugins.ActiveDirectory.UI.Controls
                 this.SelectedName = CalcOUName(this.SelectedPath);
                 this.RootPath = Marshal.PtrToStringAuto(info.rootPath);
             }
+            // The copy of the root path made above is freed; with no root path this does nothing.
+            Marshal.FreeHGlobal(info.rootPath);
 
             return retval;
         }
