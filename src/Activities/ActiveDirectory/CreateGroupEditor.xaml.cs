@@ -48,10 +48,9 @@ namespace AutoMate.Plugins.ActiveDirectory.UI.Activities.ActiveDirectory
 
         void CreateGroupEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
-            var p = args.Parameters;
             // Bound fields and credentials are saved into the same parameter set.
             Binder.Save(args.Parameters, this);
-            credentialsControl.Save(p, Action);
+            credentialsControl.Save(args.Parameters, Action);
             
         }
 
@@ -61,11 +60,9 @@ namespace AutoMate.Plugins.ActiveDirectory.UI.Activities.ActiveDirectory
         /// </summary>
         void CreateGroupEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            var p = args.Parameters;
-
             Binder = args.Binder as CreateGroupBinder;
 
-            credentialsControl.Load(p, Action);
+            credentialsControl.Load(args.Parameters, Action);
 
             expObject.IsExpanded = true;
         }

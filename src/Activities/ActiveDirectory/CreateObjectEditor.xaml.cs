@@ -53,20 +53,18 @@ namespace AutoMate.Plugins.ActiveDirectory.UI.Activities.ActiveDirectory
 
         private void CreateObjectEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
-            var parameters = args.Parameters;
             // The binder saves the bound fields and credentialsControl saves the credentials, both
             // into the same parameter set.
             Binder.Save(args.Parameters, this);
-            credentialsControl.Save(parameters, Action);
+            credentialsControl.Save(args.Parameters, Action);
         }
 
         private void CreateObjectEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            var parameters = args.Parameters;
             // The binder is set before anything else reads it. Every other handler dereferences
             // Binder, so a binder of another type becomes null here and fails later.
             Binder = args.Binder as CreateObjectBinder;
-            credentialsControl.Load(parameters, Action);
+            credentialsControl.Load(args.Parameters, Action);
             // The object section is opened on every load so the required fields are visible.
             expObject.IsExpanded = true;
         }

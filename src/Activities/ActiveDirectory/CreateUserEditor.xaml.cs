@@ -70,11 +70,9 @@ namespace AutoMate.Plugins.ActiveDirectory.UI.Activities.ActiveDirectory
         /// </summary>
         void CreateUserEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
-            var p = args.Parameters;
-
             Binder.Password = txtPassword.Password;
             Binder.Save(args.Parameters, this);
-            credentialsControl.Save(p, Action);
+            credentialsControl.Save(args.Parameters, Action);
         }
         
 
@@ -84,12 +82,10 @@ namespace AutoMate.Plugins.ActiveDirectory.UI.Activities.ActiveDirectory
         /// </summary>
         void CreateUserEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            var p = args.Parameters;
-
             Binder = args.Binder as CreateUserBinder;
             txtPassword.Password = Binder.Password;
             
-            credentialsControl.Load(p, Action);
+            credentialsControl.Load(args.Parameters, Action);
             
 
             expUser.IsExpanded = true;

@@ -49,18 +49,16 @@ namespace AutoMate.Plugins.ActiveDirectory.UI.Activities.ActiveDirectory
 
         private void DeleteObjectEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
-            var parameters = args.Parameters;
             // The binder's fields and the credentials are written into the same parameter set.
             Binder.Save(args.Parameters, this);
-            credentialsControl.Save(parameters, Action);
+            credentialsControl.Save(args.Parameters, Action);
         }
 
         private void DeleteObjectEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            var parameters = args.Parameters;
             // A binder of another type gives null here, and later handlers would fail on it.
             Binder = args.Binder as DeleteObjectBinder;
-            credentialsControl.Load(parameters, Action);
+            credentialsControl.Load(args.Parameters, Action);
             // The object section is opened on every load.
             expObject.IsExpanded = true;
         }

@@ -40,7 +40,7 @@ namespace AutoMate.Plugins.ActiveDirectory.UI.Activities.ActiveDirectory
 
             // The mode comes from the binder rather than the combo, so validation follows the
             // value last pushed into the binding.
-            QueryType qType = (QueryType)Binder.QueryMode;
+            QueryType qType = Binder.QueryMode;
 
             // Each query mode needs its own inputs; fields of the other modes are ignored here
             // even if empty.

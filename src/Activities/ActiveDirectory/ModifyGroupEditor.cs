@@ -55,7 +55,6 @@ namespace AutoMate.Plugins.ActiveDirectory.UI.Activities.ActiveDirectory
 
         private void ModifyGroupEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
-            var parameters = args.Parameters;
             // The binder's list is cleared and then refilled from the grid, so the saved members
             // match the grid exactly and nothing is added twice. This must happen before Save.
             Binder.UserAttribute.Clear();
@@ -63,14 +62,13 @@ namespace AutoMate.Plugins.ActiveDirectory.UI.Activities.ActiveDirectory
                 Binder.UserAttribute.Add(item);
 
             Binder.Save(args.Parameters, this);
-            credentialsControl.Save(parameters, Action);
+            credentialsControl.Save(args.Parameters, Action);
         }
 
         private void ModifyGroupEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            var parameters = args.Parameters;
             Binder = args.Binder as ModifyGroupBinder;
-            credentialsControl.Load(parameters, Action);
+            credentialsControl.Load(args.Parameters, Action);
 
             // The grid is reset on every load, so it holds only the loaded binder's members and
             // no rows are left from an activity edited before.

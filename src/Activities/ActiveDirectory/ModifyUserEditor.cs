@@ -60,8 +60,6 @@ namespace AutoMate.Plugins.ActiveDirectory.UI.Activities.ActiveDirectory
 
         private void ModifyUserEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
-            var parameters = args.Parameters;
-
             // The password is copied into the binder by hand, and only for ResetPassword. It must
             // be copied before Save, or the saved parameters miss the current password.
             if (Binder.UserAction == UserAction.ResetPassword)
@@ -70,12 +68,11 @@ namespace AutoMate.Plugins.ActiveDirectory.UI.Activities.ActiveDirectory
             }
 
             Binder.Save(args.Parameters, this);
-            credentialsControl.Save(parameters, Action);
+            credentialsControl.Save(args.Parameters, Action);
         }
 
         private void ModifyUserEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            var parameters = args.Parameters;
             Binder = args.Binder as ModifyUserBinder;
 
             // The reverse copy on load also happens only for ResetPassword. For other actions the
@@ -89,7 +86,7 @@ namespace AutoMate.Plugins.ActiveDirectory.UI.Activities.ActiveDirectory
                 txtNewPassword.Password = string.Empty;
             }
 
-            credentialsControl.Load(parameters, Action);
+            credentialsControl.Load(args.Parameters, Action);
             expObject.IsExpanded = true;
         }
 

@@ -48,19 +48,17 @@ namespace AutoMate.Plugins.ActiveDirectory.UI.Activities.ActiveDirectory
 
         private void MoveObjectEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
-            var parameters = args.Parameters;
             // The binder fields are saved before the credentials, into the same parameters.
             Binder.Save(args.Parameters, this);
-            credentialsControl.Save(parameters, Action);
+            credentialsControl.Save(args.Parameters, Action);
         }
 
         private void MoveObjectEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            var parameters = args.Parameters;
             // The binder is set before the credentials are loaded. Later handlers rely on it being
             // a MoveObjectBinder.
             Binder = args.Binder as MoveObjectBinder;
-            credentialsControl.Load(parameters, Action);
+            credentialsControl.Load(args.Parameters, Action);
             // The object section is opened on every load.
             expObject.IsExpanded = true;
         }

@@ -52,10 +52,9 @@ namespace AutoMate.Plugins.ActiveDirectory.UI.Activities.ActiveDirectory
 
         void ObjectExistEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
-            var p = args.Parameters;
             // Bound fields and credentials are written into the same parameter set.
             Binder.Save(args.Parameters, this);
-            credentialsControl.Save(p, Action);
+            credentialsControl.Save(args.Parameters, Action);
         }
 
         /// <summary>
@@ -64,11 +63,9 @@ namespace AutoMate.Plugins.ActiveDirectory.UI.Activities.ActiveDirectory
         /// </summary>
         void ObjectExistEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            var p = args.Parameters;
-
             Binder = args.Binder as ObjectExistBinder;
 
-            credentialsControl.Load(p, Action);
+            credentialsControl.Load(args.Parameters, Action);
 
             // The object section opens each time an activity is loaded.
             expObject.IsExpanded = true;
