@@ -182,7 +182,7 @@ namespace AutoMate.Plugins.ActiveDirectory.UI
         /// </summary>
         public static List<string> GetUsersLdapPath(bool allowMultiSelect)
         {
-            List<string> objectLdapPath = new List<string>();
+            List<string> usersLdapPaths = new List<string>();
 
             using (ADPicker adPicker = new ADPicker())
             {
@@ -214,7 +214,7 @@ namespace AutoMate.Plugins.ActiveDirectory.UI
                 {
                     if (adPicker.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         foreach (string returnLDAPValue in adPicker.ReturnValues)
-                            objectLdapPath.Add(returnLDAPValue);
+                            usersLdapPaths.Add(returnLDAPValue);
                 }
                 catch (Exception ex)
                 {
@@ -222,7 +222,7 @@ namespace AutoMate.Plugins.ActiveDirectory.UI
                 }
             }
 
-            return objectLdapPath;
+            return usersLdapPaths;
         }
 
         /// <summary>

@@ -94,12 +94,12 @@ namespace AutoMate.Plugins.ActiveDirectory.UI.Activities.ActiveDirectory
         /// </summary>
         private void btnAddUsers_Click(object sender, RoutedEventArgs e)
         {
-            foreach (var obj in Utilities.GetUsersLdapPath(true))
+            foreach (var ldapPath in Utilities.GetUsersLdapPath(true))
             {
                 // Only Ldap is set on each new User.
                 var user = new User()
                 {
-                    Ldap = obj,
+                    Ldap = ldapPath,
                 };
                 userLdapDataGrid.UserLdapCollection.Add(user);
             }

@@ -96,9 +96,9 @@ namespace AutoMate.Plugins.ActiveDirectory.UI.Activities.ActiveDirectory
         /// </summary>
         private void btnSelectUser_Click(object sender, RoutedEventArgs e)
         {
-            foreach (var obj in Utilities.GetUsersLdapPath(false))
+            foreach (var ldapPath in Utilities.GetUsersLdapPath(false))
             {
-                txtLdap.Text = obj;
+                txtLdap.Text = ldapPath;
             }
         }
     }
